@@ -1,0 +1,27 @@
+/*
+ * Renders the highlight camera into a screen-sized texture created in Start and draws that texture
+ * across the whole screen on every GUI pass, as an overlay.
+ */
+using UnityEngine;
+
+public class HighlightScript : MonoBehaviour {
+
+    public RenderTexture highlightTexture;
+    public GameObject highlightCamera;
+
+    // Use this for initialization
+	void Start () {
+        highlightTexture = new RenderTexture(Screen.width, Screen.height, 0);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        // The texture is reassigned every frame, so the camera keeps targeting it.
+        highlightCamera.GetComponent<Camera>().targetTexture = highlightTexture;
+	}
+
+    private void OnGUI()
+    {
+        GUI.DrawTexture(new Rect(new Vector2(0, 0), new Vector2(Screen.width, Screen.height)), highlightTexture);
+    }
+}
