@@ -1,0 +1,93 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using QuestionArrays;
+using questionNamespace;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Builds test levels wired as the editor would and sends input as the engine would.
+static class Scene
+{
+    public static GameObject menu;
+    public static Score score;
+
+    public static GameObject Child(string name, GameObject parent)
+    {
+        var child = new GameObject(name);
+        child.transform.parent = parent.transform;
+        return child;
+    }
+
+    public static GameObject Label(string name)
+    {
+        return new GameObject(name).AddComponent<Text>().gameObject;
+    }
+
+    public static GameObject InMenu(string path)
+    {
+        return menu.transform.FindChild(path).gameObject;
+    }
+
+    // The left button goes down over target; then a frame runs, and one more for what it activated to start.
+    public static void Click(GameObject target)
+    {
+        Input.mouseButtonDown[0] = true;
+        target.SendMessage("OnMouseOver");
+        Engine.RunFrame();
+        Engine.RunFrame();
+    }
+
+    // A question prefab: a sprite whose Choices hold choice0, choice1, ... each with a choicetext sprite.
+    static GameObject Question(int answers)
+    {
+        var question = new GameObject("Question" + answers);
+        question.AddComponent<SpriteRenderer>();
+        var choices = Child("Choices", question);
+        choices.AddComponent<ChoiceManager>();
+        for (int i = 0; i < answers; i++)
+        {
+            var choice = Child("choice" + i, choices);
+            choice.AddComponent<Choice>();
+            Child("choicetext", choice).AddComponent<SpriteRenderer>();
+        }
+        return question;
+    }
+
+    // One question's answers: a correct flag for each and the follow-up each names.
+    public static MultiArraySprite Answers(int[] next, params bool[] pointup)
+    {
+        var answers = new ArraySprite { SpriteArray = pointup.Select(p => new Sprite()).ToList(), nextQuestion = next.ToList(), pointup = pointup.ToList() };
+        return new MultiArraySprite { Sprite = answers };
+    }
+
+    // An empty level with the score, the question prefabs, and the menu with its back button and pictures.
+    public static void Room()
+    {
+        var prefabs = new List<GameObject> { Question(2), Question(3), Question(4), Question(0) };
+        Application.LoadLevel("Test");
+        score = new GameObject("GameMaster").AddComponent<Score>();
+        score.correctText = Label("CorrectText");
+        score.incorrectText = Label("IncorrectText");
+        new GameObject("PrefabList").AddComponent<PrefabList>().prefabsList = prefabs;
+        menu = new GameObject("Menu");
+        menu.AddComponent<Menu>();
+        Child("backbutton", menu).AddComponent<CloseMenu>().menu = menu;
+        var images = Child("ObjectImages", menu).AddComponent<ImageManager>();
+        foreach (FieldInfo picture in typeof(ImageManager).GetFields())
+            picture.SetValue(images, Child(picture.Name, images.gameObject));
+        Engine.RunFrame();
+    }
+
+    public static GameObject Item(string name, params MultiArraySprite[] questions)
+    {
+        var item = new GameObject(name).AddComponent<ItemOptions>();
+        item.menu = menu;
+        item.questionData = new ItemQuestionsData { _questionText = questions.Select(q => new Sprite()).ToList(), _optionsText = questions.ToList() };
+        Engine.RunFrame();
+        return item.gameObject;
+    }
+}
