@@ -82,10 +82,10 @@ public class Choice : MonoBehaviour {
                 break;
 
             case "choice2":
-                // choice2 is scored only when the question index is at least 2, and choice3 only
-                // when it is at least 3; at lower indices the click still marks the question
-                // answered but changes neither tally.
-                if (currentIndex >= 2)
+                // choice2 and choice3 are scored only when the question has a pointup flag for
+                // them; otherwise the click still marks the question answered but changes neither
+                // tally.
+                if (optionsText[currentIndex].Sprite.pointup.Count > 2)
                 {
                     if (optionsText[currentIndex].Sprite.pointup[2] == true)
                     {
@@ -99,7 +99,7 @@ public class Choice : MonoBehaviour {
                 break;
 
             case "choice3":
-                if (currentIndex >= 3)
+                if (optionsText[currentIndex].Sprite.pointup.Count > 3)
                 {
                     if (optionsText[currentIndex].Sprite.pointup[3])
                     {

@@ -51,8 +51,8 @@ public class ItemMenuTests
     public void FirstAnswerOfAQuestionIsScored()
     {
         Room();
-        Click(Item("Bin", Answers(new[] { 1, 1 }, false, true), Answers(none, true, false)));
-        var correct = InMenu("Bin_Menu/Bin_Question_0/Choices/choice1");
+        Click(Item("Bin", Answers(new[] { 1, 1, 1 }, false, false, true), Answers(none, true, false)));
+        var correct = InMenu("Bin_Menu/Bin_Question_0/Choices/choice2");
 
         Click(correct);
         Assert.Equal((1, 0), (score.plusScore, score.noScore));
