@@ -5,6 +5,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityStandardAssets.SceneUtils;
 using Xunit;
+using static Program;
 using static Scene;
 
 public class HelperTests

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Program;
 using static Scene;
 
 public class ItemMenuTests

@@ -6,6 +6,7 @@ using questionNamespace;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Program;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -14,13 +15,6 @@ static class Scene
 {
     public static GameObject menu;
     public static Score score;
-
-    public static GameObject Child(string name, GameObject parent)
-    {
-        var child = new GameObject(name);
-        child.transform.parent = parent.transform;
-        return child;
-    }
 
     public static GameObject Label(string name)
     {
@@ -39,29 +33,6 @@ static class Scene
         target.SendMessage("OnMouseOver");
         Engine.RunFrame();
         Engine.RunFrame();
-    }
-
-    // A question prefab: a sprite whose Choices hold choice0, choice1, ... each with a choicetext sprite.
-    static GameObject Question(int answers)
-    {
-        var question = new GameObject("Question" + answers);
-        question.AddComponent<SpriteRenderer>();
-        var choices = Child("Choices", question);
-        choices.AddComponent<ChoiceManager>();
-        for (int i = 0; i < answers; i++)
-        {
-            var choice = Child("choice" + i, choices);
-            choice.AddComponent<Choice>();
-            Child("choicetext", choice).AddComponent<SpriteRenderer>();
-        }
-        return question;
-    }
-
-    // One question's answers: a correct flag for each and the follow-up each names.
-    public static MultiArraySprite Answers(int[] next, params bool[] pointup)
-    {
-        var answers = new ArraySprite { SpriteArray = pointup.Select(p => new Sprite()).ToList(), nextQuestion = next.ToList(), pointup = pointup.ToList() };
-        return new MultiArraySprite { Sprite = answers };
     }
 
     // An empty level with the score, the question prefabs, and the menu with its back button and pictures.
