@@ -120,7 +120,7 @@ public static class Program
         return new MultiArraySprite { Sprite = answers };
     }
 
-    static ItemQuestionsData Data(string item, params MultiArraySprite[] questions)
+    public static ItemQuestionsData Data(string item, params MultiArraySprite[] questions)
     {
         var questionText = questions.Select((q, i) => new Sprite { name = item + " question " + i }).ToList();
         return new ItemQuestionsData { _questionText = questionText, _optionsText = questions.ToList() };

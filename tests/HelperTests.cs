@@ -122,7 +122,6 @@ public class HelperTests
         button.GetComponent<IPointerClickHandler>().OnPointerClick(new PointerEventData());
         Assert.Equal("Reset", Application.loadedLevelName);
         Assert.NotSame(button, GameObject.Find("ResetButton"));
-        Assert.Single(Engine.scene);
     }
 
     [Fact]

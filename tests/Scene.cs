@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
-using QuestionArrays;
 using questionNamespace;
 using UnityEngine;
 using UnityEngine.UI;
@@ -57,7 +55,7 @@ static class Scene
     {
         var item = new GameObject(name).AddComponent<ItemOptions>();
         item.menu = menu;
-        item.questionData = new ItemQuestionsData { _questionText = questions.Select(q => new Sprite()).ToList(), _optionsText = questions.ToList() };
+        item.questionData = Data(name, questions);
         Engine.RunFrame();
         return item.gameObject;
     }

@@ -25,7 +25,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (GameObject go in Engine.scene.ToArray())
+            foreach (GameObject go in Engine.scene)
             {
                 T found = go.activeInHierarchy ? go.GetComponent<T>() : null;
                 if (found != null) return found;
