@@ -1,6 +1,6 @@
 /*
  * Renders the highlight camera into a screen-sized texture created in Start and draws that texture
- * across the whole screen on every GUI pass, as an overlay.
+ * across the whole screen on every GUI pass, as an overlay. The texture is released on destroy.
  */
 using UnityEngine;
 
@@ -23,5 +23,10 @@ public class HighlightScript : MonoBehaviour {
     private void OnGUI()
     {
         GUI.DrawTexture(new Rect(new Vector2(0, 0), new Vector2(Screen.width, Screen.height)), highlightTexture);
+    }
+
+    private void OnDestroy()
+    {
+        highlightTexture.Release();
     }
 }

@@ -52,7 +52,7 @@ public class ItemMenuTests
     public void FirstAnswerOfAQuestionIsScored()
     {
         Room();
-        Click(Item("Bin", Answers(new[] { 1, 1, 1 }, false, false, true), Answers(none, true, false)));
+        Click(Item("Bin", Answers(new[] { 1, 1, 1 }, false, false, true), Answers(new[] { 2, 2, 2, 2 }, true, false, false, false), Answers(none, true, false)));
         var correct = InMenu("Bin_Menu/Bin_Question_0/Choices/choice2");
 
         Click(correct);
@@ -63,8 +63,11 @@ public class ItemMenuTests
         Click(InMenu("Bin_Menu/Bin_Question_0/Choices/choice0"));
         Assert.Equal((1, 0), (score.plusScore, score.noScore));
 
-        Click(InMenu("Bin_Menu/Bin_Question_1/Choices/choice1"));
+        Click(InMenu("Bin_Menu/Bin_Question_1/Choices/choice3"));
         Assert.Equal((1, 1), (score.plusScore, score.noScore));
+
+        Click(InMenu("Bin_Menu/Bin_Question_2/Choices/choice1"));
+        Assert.Equal((1, 2), (score.plusScore, score.noScore));
     }
 
     [Fact]

@@ -39,6 +39,8 @@ namespace UnityEngine
 
         internal static void Load(string name)
         {
+            foreach (MonoBehaviour b in scene.SelectMany(go => go.components.OfType<MonoBehaviour>()).Where(b => b.awoken).ToList())
+                b.Call("OnDestroy");
             scene.Clear();
             Application.loadedLevelName = name;
             Action build;

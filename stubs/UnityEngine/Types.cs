@@ -66,6 +66,8 @@ namespace UnityEngine
     {
         public int width, height, depth;
         public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; this.depth = depth; }
+        // No GPU memory is held here.
+        public void Release() { }
     }
 
     public class ScriptableObject : Object { }
