@@ -39,8 +39,7 @@ namespace UnityEngine
 
         internal static void Load(string name)
         {
-            foreach (MonoBehaviour b in scene.SelectMany(go => go.components.OfType<MonoBehaviour>()).Where(b => b.awoken).ToList())
-                b.Call("OnDestroy");
+            foreach (MonoBehaviour b in Pass(b => b.awoken)) b.Call("OnDestroy");
             scene.Clear();
             Application.loadedLevelName = name;
             Action build;
