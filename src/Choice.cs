@@ -52,7 +52,6 @@ public class Choice : MonoBehaviour {
 
     private void alterPoints()
     {
-        List<Sprite> questionText = item.GetComponent<ItemOptions>().Questions;
         List<MultiArraySprite> optionsText = item.GetComponent<ItemOptions>().Options;
 
         // Picks the pointup flag by this object's name: choice0 reads pointup[0] and choice1 reads
