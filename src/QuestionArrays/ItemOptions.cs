@@ -151,11 +151,11 @@ public class ItemOptions : MonoBehaviour
             // otherwise count minus 2, so two answers use prefab 0 and four use prefab 2.
             if (Options[i].Sprite.SpriteArray.Count == 0)
             {
-                createQuestion(_itemMenu, q_position, 3, i, (Questions[i]), (Options[i]));
+                createQuestion(_itemMenu, q_position, 3, i, Questions[i], Options[i]);
             }
             else
             {
-                createQuestion(_itemMenu, q_position, Options[i].Sprite.SpriteArray.Count - 2, i, (Questions[i]), (Options[i]));
+                createQuestion(_itemMenu, q_position, Options[i].Sprite.SpriteArray.Count - 2, i, Questions[i], Options[i]);
             }
         }
     }
@@ -194,7 +194,7 @@ public class ItemOptions : MonoBehaviour
             menuPrefabWithAnswers.SetActive(false);
         }
 
-        questionsList.Add(menuPrefabWithAnswers.gameObject);
+        questionsList.Add(menuPrefabWithAnswers);
     }
 
     void Update()
@@ -221,21 +221,21 @@ public class ItemOptions : MonoBehaviour
                         {
                             // Only hidden targets are moved, so each follow-up is placed once and
                             // skipped on later frames.
-                            if (questionsList[(Options[i].Sprite.nextQuestion[j])].gameObject.activeSelf == false)
+                            if (questionsList[Options[i].Sprite.nextQuestion[j]].activeSelf == false)
                             {
                                 Debug.LogWarning("hey");
 
-                                questionsList[(Options[i].Sprite.nextQuestion[j])].gameObject.SetActive(true);
+                                questionsList[Options[i].Sprite.nextQuestion[j]].SetActive(true);
 
                                 // The target is placed below its own local position; with a target
                                 // at local y 0 and a step of 7, it lands at y -7, and the next
                                 // reveal uses a step of 14.
-                                q_position.y = questionsList[(Options[i].Sprite.nextQuestion[j])].transform.localPosition.y - (nextQuestionStep);
-                                q_position.x = questionsList[(Options[i].Sprite.nextQuestion[j])].transform.localPosition.x;
+                                q_position.y = questionsList[Options[i].Sprite.nextQuestion[j]].transform.localPosition.y - nextQuestionStep;
+                                q_position.x = questionsList[Options[i].Sprite.nextQuestion[j]].transform.localPosition.x;
 
                                 nextQuestionStep *= 2;
 
-                                questionsList[(Options[i].Sprite.nextQuestion[j])].transform.localPosition = q_position;
+                                questionsList[Options[i].Sprite.nextQuestion[j]].transform.localPosition = q_position;
                                 // Reveals at most one follow-up per question per frame.
                                 break;
                             }
