@@ -22,7 +22,7 @@ public class HighlightScript : MonoBehaviour {
 
     private void OnGUI()
     {
-        GUI.DrawTexture(new Rect(new Vector2(0, 0), new Vector2(Screen.width, Screen.height)), highlightTexture);
+        GUI.DrawTexture(new Rect(Vector2.zero, new Vector2(Screen.width, Screen.height)), highlightTexture);
     }
 
     private void OnDestroy()

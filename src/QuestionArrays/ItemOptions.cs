@@ -120,7 +120,7 @@ public class ItemOptions : MonoBehaviour
         if (questionsAdded == false)
         {
             itemMenu = new GameObject();
-            Instantiate(itemMenu, new Vector3(0, 0, 0), new Quaternion(0, 0, 0, 1));
+            Instantiate(itemMenu, Vector3.zero, Quaternion.identity);
             // The _Menu suffix is what OnMouseOver, CloseMenu's siblings and ImageManager look for
             // by name.
             itemMenu.name = name + "_Menu";
@@ -163,7 +163,7 @@ public class ItemOptions : MonoBehaviour
     private void createQuestion(GameObject _itemMenu, Vector3 position, int listIndex, int questionIndex, Sprite questionText, MultiArraySprite optionsText)
     {
         // Spawned at the menu's position, then given the offset and moved under the item menu.
-        GameObject menuPrefabWithAnswers = Instantiate(_prefabList[listIndex], menu.transform.position, new Quaternion(0, 0, 0, 1)) as GameObject;
+        GameObject menuPrefabWithAnswers = Instantiate(_prefabList[listIndex], menu.transform.position, Quaternion.identity) as GameObject;
         menuPrefabWithAnswers.transform.localPosition = menuPrefabWithAnswers.transform.position + position;
 
         menuPrefabWithAnswers.transform.SetParent(_itemMenu.transform);
